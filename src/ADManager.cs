@@ -9,7 +9,7 @@ public class ADManager : MonoBehaviour
     {
         get {
             if(_instance == null) {
-                _instance = new ADManager();
+                _instance = new GameObject("ADManager").AddComponent<ADManager>();
             }
             return _instance;
         }

@@ -21,11 +21,18 @@ public class ADManagerTests
 
     private const string Activity = "Java com.unity3d.player.UnityPlayer.currentActivity";
 
+    private static ADManager first;
+    private static string started;
+
+    // The scene's manager wakes on the phone before any test reads ADManager.Instance.
+    static ADManagerTests() {
+        Application.platform = RuntimePlatform.Android;
+        started = Console_Of(() => first = new GameObject("first").AddComponent<ADManager>());
+    }
+
     [Fact]
     public void FirstADManagerIsKeptAndStartReadiesTheJavaSide() {
         Application.platform = RuntimePlatform.Android;
-        ADManager first = null;
-        string started = Console_Of(() => first = new GameObject("first").AddComponent<ADManager>());
         string copied = Console_Of(() => new GameObject("second").AddComponent<ADManager>());
 
         Assert.Contains(Activity, started);
@@ -37,7 +44,6 @@ public class ADManagerTests
     [Fact]
     public void AndroidRequestsReachTheJavaSideWithTheirArguments() {
         Application.platform = RuntimePlatform.Android;
-        AndroidManager.Init();
         ADManager ad = ADManager.Instance;
         string output = Console_Of(() => {
             ad.IsAdReady("bridge");
